@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+[System.Serializable]
+public class spiritdeathscript : MonoBehaviour
+{
+    public spiritdeathscript()
+    {
+        return;
+    }
+    
+    /// <summary>
+    /// Reports one shadow kill to the portal as soon as the object appears.
+    /// </summary>
+    public virtual System.Collections.IEnumerator Start()
+    {
+        ((Kongregate)GameObject.FindWithTag("kong").GetComponent(typeof(Kongregate))).makeCall("shadowsKilled", 1);
+        yield return new WaitForSeconds(1);
+        // Destroys only this component after 1 s, not its game object.
+        UnityEngine.Object.Destroy(this);
+    }
+    
+    public virtual void Update()
+    {
+        return;
+    }
+}
