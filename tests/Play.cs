@@ -1,5 +1,5 @@
-using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -8,16 +8,44 @@ using Xunit;
 // Each test starts as a new run of the game would: global's first values, no input, no objects.
 public abstract class Play
 {
+	static readonly FieldInfo[] globals = typeof(global).GetFields().Where(f => f.IsStatic).ToArray();
+	static readonly object[] firstValues = globals.Select(f => f.GetValue(null)).ToArray();
+
 	protected Play()
 	{
-		foreach (var field in typeof(global).GetFields().Where(f => f.IsStatic)) field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-		typeof(global).TypeInitializer.Invoke(null, null);
+		for (int i = 0; i < globals.Length; i++) globals[i].SetValue(null, firstValues[i]);
 		Input.ResetInputAxes();
 		Screen.lockCursor = false;
 		Application.externalCalls.Clear();
 		UnityEngine.Random.InitState(1);
+		Host.Register();
 		Engine.scenes["none"] = delegate { };
 		Engine.Load("none");
+	}
+
+	protected static void Load(string scene)
+	{
+		Engine.Load(scene);
+		Engine.Frame();
+	}
+
+	// From the title screen to the night scene of the new game, at the difficulty's button.
+	protected static void NewGame(int difficulty)
+	{
+		Load("menu");
+		Click(Drawn("Button")[0]);
+		Frames(105);
+		Click(Drawn("Button")[difficulty]);
+		Engine.Frame();
+	}
+
+	// Starts the night from its first screen; a calm one spawns no shadows.
+	protected static player StartNight(bool calm)
+	{
+		if (calm) global.redSpawn = global.greenSpawn = global.blackSpawn = 1000;
+		Click(Drawn("Button").Single(b => b.text == "Start"));
+		Frames(2);
+		return UnityEngine.Object.FindObjectsOfType<player>().Single();
 	}
 
 	protected static void Frames(int count)
