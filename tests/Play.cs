@@ -39,8 +39,14 @@ public abstract class Play
 		Engine.Frame();
 	}
 
-	// Starts the night from its first screen; a calm one spawns no shadows.
+	// Starts the first night of an easy game; a calm one spawns no shadows.
 	protected static player StartNight(bool calm)
+	{
+		NewGame(0);
+		return ClickStart(calm);
+	}
+
+	protected static player ClickStart(bool calm)
 	{
 		if (calm) global.redSpawn = global.greenSpawn = global.blackSpawn = 1000;
 		Click(Drawn("Button").Single(b => b.text == "Start"));

@@ -33,7 +33,7 @@ public class StartTests : Play
 		NewGame(0);
 		Assert.Contains(Drawn("Label"), l => l.text == "Night 1 out of 6");
 
-		player player = StartNight(false);
+		player player = ClickStart(false);
 
 		Assert.Equal("(1000.0, 1.0, 1000.0)", player.transform.position.ToString());
 		Assert.Equal(new[] { "Main Camera", "Sphere", "lightbeam", "aggro" }, player.transform.Cast<Transform>().Select(t => t.name));
