@@ -97,6 +97,7 @@ public static class Host
 		upgrade.AddComponent<UpgradeStuff>();
 		menu.upgrade = Engine.Prefab(upgrade);
 		GameObject difficulty = Make("difficulty", "Untagged", null);
+		difficulty.AddComponent<difficultyscript>();
 		menu.difficulty = Engine.Prefab(difficulty);
 	}
 

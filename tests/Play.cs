@@ -11,6 +11,9 @@ public abstract class Play
 	static readonly FieldInfo[] globals = typeof(global).GetFields().Where(f => f.IsStatic).ToArray();
 	static readonly object[] firstValues = globals.Select(f => f.GetValue(null)).ToArray();
 
+	// The global each upgrade raises or lowers, by its index.
+	protected static readonly string[] upgraded = { "sprintSpeed", "energyRecharge", "lightDamage", "bonusAggro", "aggro", "batteryRegenRate", "batterylifeMax", "fog", "beamWidthOn", "maxLife" };
+
 	protected Play()
 	{
 		for (int i = 0; i < globals.Length; i++) globals[i].SetValue(null, firstValues[i]);
@@ -68,5 +71,24 @@ public abstract class Play
 	{
 		Input.Click(button.rect.x + button.rect.width / 2, button.rect.y + button.rect.height / 2);
 		Engine.Frame();
+	}
+
+	// Brings an enemy in as the player's spawner does, at a chosen point.
+	protected static enemyscript Spawn(player player, int type, float x, float z)
+	{
+		Transform prefab = player.GetComponent<enemyspawner>().enemyToSpawn;
+		enemyscript enemy = ((Transform)UnityEngine.Object.Instantiate(prefab, new Vector3(x, 1, z), Quaternion.identity)).GetComponent<enemyscript>();
+		enemy.type = type;
+		return enemy;
+	}
+
+	// Runs the player into spirits until the night is survived.
+	protected static void Rescue(player player)
+	{
+		while (player)
+		{
+			player.transform.position = UnityEngine.Object.FindObjectsOfType<spiritscript>()[0].transform.position;
+			Frames(2);
+		}
 	}
 }

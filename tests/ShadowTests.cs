@@ -4,15 +4,6 @@ using Xunit;
 
 public class ShadowTests : Play
 {
-	// Brings an enemy in as the player's spawner does, at a chosen point.
-	static enemyscript Spawn(player player, int type, float x, float z)
-	{
-		Transform prefab = player.GetComponent<enemyspawner>().enemyToSpawn;
-		enemyscript enemy = ((Transform)Object.Instantiate(prefab, new Vector3(x, 1, z), Quaternion.identity)).GetComponent<enemyscript>();
-		enemy.type = type;
-		return enemy;
-	}
-
 	static float Distance(Transform a, Transform b)
 	{
 		float x = a.position.x - b.position.x, z = a.position.z - b.position.z;

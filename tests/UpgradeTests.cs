@@ -4,8 +4,6 @@ using Xunit;
 
 public class UpgradeTests : Play
 {
-	static readonly string[] upgraded = { "sprintSpeed", "energyRecharge", "lightDamage", "bonusAggro", "aggro", "batteryRegenRate", "batterylifeMax", "fog", "beamWidthOn", "maxLife" };
-
 	[Fact]
 	public void TheFirstOfTwoDifferentUpgradesIsAppliedAndTheMenuGoes()
 	{
