@@ -1,12 +1,6 @@
 using UnityEngine;
 
 public class difficultyscript : MonoBehaviour {
-public void Start () {
-
- }
- public void Update () {
- }
-
  /// <summary>
  /// The last step of the menu between nights: the button leads to the night scene, which shows the next night.
  /// </summary>
