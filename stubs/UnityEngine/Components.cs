@@ -95,10 +95,8 @@ namespace UnityEngine
             }
             // The sphere's centre in the box's own axes, clamped to the box.
             Vector3 box = other.transform.position, half = other.transform.localScale * 0.5f;
-            float yaw = other.transform.rotation.eulerAngles.y * Mathf.Deg2Rad;
-            float dx = c.x - box.x, dz = c.z - box.z;
-            float x = Gap(dx * Mathf.Cos(yaw) - dz * Mathf.Sin(yaw), half.x), y = Gap(c.y - box.y, half.y);
-            float z = Gap(dx * Mathf.Sin(yaw) + dz * Mathf.Cos(yaw), half.z);
+            var local = other.Local(c.x - box.x, c.z - box.z);
+            float x = Gap(local.right, half.x), y = Gap(c.y - box.y, half.y), z = Gap(local.ahead, half.z);
             return x * x + y * y + z * z < r * r;
         }
 
@@ -129,9 +127,15 @@ namespace UnityEngine
         // Half the box's extent along a ground axis.
         float Reach((float x, float z) axis)
         {
+            var local = Local(axis.x, axis.z);
+            return (transform.localScale.x * Math.Abs(local.right) + transform.localScale.z * Math.Abs(local.ahead)) / 2;
+        }
+
+        // A ground-plane offset in the object's own axes, turned by its yaw.
+        (float right, float ahead) Local(float x, float z)
+        {
             float yaw = transform.rotation.eulerAngles.y * Mathf.Deg2Rad;
-            float cos = Mathf.Cos(yaw), sin = Mathf.Sin(yaw);
-            return (transform.localScale.x * Math.Abs(axis.x * cos - axis.z * sin) + transform.localScale.z * Math.Abs(axis.x * sin + axis.z * cos)) / 2;
+            return (x * Mathf.Cos(yaw) - z * Mathf.Sin(yaw), x * Mathf.Sin(yaw) + z * Mathf.Cos(yaw));
         }
     }
 

@@ -42,6 +42,7 @@ namespace UnityEngine
             var root = original is Component ? ((Component)original).gameObject : (GameObject)original;
             var map = new Dictionary<Object, Object>();
             var copy = CopyTree(root, null, map);
+            object Mapped(object value) { return value is Object o && map.ContainsKey(o) ? map[o] : value; }
             foreach (var pair in map)
             {
                 if (!(pair.Key is Component) || pair.Key is Transform) continue;
@@ -51,11 +52,10 @@ namespace UnityEngine
                     if (value is IList list && !value.GetType().IsArray)
                     {
                         var copied = (IList)Activator.CreateInstance(value.GetType());
-                        foreach (var item in list) copied.Add(item is Object o && map.ContainsKey(o) ? map[o] : item);
+                        foreach (var item in list) copied.Add(Mapped(item));
                         value = copied;
                     }
-                    else if (value is Object o && map.ContainsKey(o)) value = map[o];
-                    field.SetValue(pair.Value, value);
+                    field.SetValue(pair.Value, Mapped(value));
                 }
             }
             if (position.HasValue)
