@@ -32,9 +32,9 @@ public class mouselook2 : MonoBehaviour
         // minimum yaw step per frame.
         if (mouse.x < Screen.width / 2 - this.dX)
         {
-            // Divides by mouse.x, so a cursor at x = 0 gives an infinite step; the screen halves
-            // use integer division.
-            float yaw = this.transform.rotation.eulerAngles.y - (0.5f + this.sensitivityX * ((Screen.width / 2 - this.dX) / mouse.x));
+            // Divides by mouse.x, taken as at least 1 so a cursor at x = 0 gives the largest step,
+            // not an infinite one; the screen halves use integer division.
+            float yaw = this.transform.rotation.eulerAngles.y - (0.5f + this.sensitivityX * ((Screen.width / 2 - this.dX) / Mathf.Max(mouse.x, 1)));
             Quaternion rotation = this.transform.rotation;
             Vector3 euler = rotation.eulerAngles;
             euler.y = yaw;
@@ -53,8 +53,8 @@ public class mouselook2 : MonoBehaviour
         if (mouse.y < Screen.height / 2 - this.dY)
         {
             // Moving the cursor below the dead zone increases pitch, which tilts the camera
-            // downward.
-            float pitch = Camera.main.transform.rotation.eulerAngles.x + this.sensitivityY * ((Screen.height / 2 - this.dY) / mouse.y);
+            // downward. mouse.y is taken as at least 1, as mouse.x above.
+            float pitch = Camera.main.transform.rotation.eulerAngles.x + this.sensitivityY * ((Screen.height / 2 - this.dY) / Mathf.Max(mouse.y, 1));
             Quaternion rotation = Camera.main.transform.rotation;
             Vector3 euler = rotation.eulerAngles;
             euler.x = pitch;

@@ -23,6 +23,9 @@ public class player : MonoBehaviour
     public bool inBorder;
     public float pre;
     public bool noRun;
+    public Color preColor;
+    public int flashes;
+    public int borders;
     
     public player()
     {
@@ -143,14 +146,19 @@ public class player : MonoBehaviour
             UnityEngine.Object.Destroy(other.gameObject);
             this.audio.PlayOneShot(this.playerHitSount);
             this.life--;
-            Color preColor = RenderSettings.fogColor;
+            // A hit during another's flash keeps the color from before the first flash.
+            if (this.flashes++ == 0)
+            {
+                this.preColor = RenderSettings.fogColor;
+            }
             
             RenderSettings.fogColor = Color.red;
             yield return new WaitForSeconds(0.05f);
-            RenderSettings.fogColor = preColor;
-            // Checked with == 0, so only the hit that brings life to exactly zero ends the game;
-            // postGame 2 marks a loss.
-            if (this.life == 0)
+            this.flashes--;
+            RenderSettings.fogColor = this.preColor;
+            // Checked with <= 0, as two hits within the flash take life below zero; postGame 2
+            // marks a loss.
+            if (this.life <= 0)
             {
                 UnityEngine.Object.Destroy(this.gameObject);
                 global.postGame = 2;
@@ -178,9 +186,13 @@ public class player : MonoBehaviour
         }
         if (other.gameObject.CompareTag("border"))
         {
-            // Stores the density before adding 0.7 so OnTriggerExit can restore it.
-            this.pre = RenderSettings.fogDensity;
-            RenderSettings.fogDensity += 0.7f;
+            // Stores the density before adding 0.7 so OnTriggerExit can restore it; where two
+            // borders overlap, only the first adds it.
+            if (this.borders++ == 0)
+            {
+                this.pre = RenderSettings.fogDensity;
+                RenderSettings.fogDensity += 0.7f;
+            }
             this.inBorder = true;
         }
         
@@ -213,7 +225,7 @@ public class player : MonoBehaviour
 
     public virtual void OnTriggerExit(Collider other)
     {
-        if (other.gameObject.CompareTag("border"))
+        if (other.gameObject.CompareTag("border") && --this.borders == 0)
         {
             RenderSettings.fogDensity = this.pre;
             this.inBorder = false;

@@ -46,6 +46,11 @@ public class PlayerTests : Play
 		Input.mousePosition = new Vector3(512, 100, 0);
 		Engine.Frame();
 		Assert.Equal(0.5f * 269 / 100, Camera.main.transform.rotation.eulerAngles.x, 2);
+		// In the corner the cursor turns and tilts as at one pixel from it.
+		Input.mousePosition = new Vector3(0, 0, 0);
+		Engine.Frame();
+		Assert.Equal(270 + 1000 / 665f - 359 + 360, player.transform.rotation.eulerAngles.y, 2);
+		Assert.Equal(0.5f * 269 / 100 + 0.5f * 269, Camera.main.transform.rotation.eulerAngles.x, 2);
 		Assert.False(Screen.lockCursor);
 		Input.Click(512, 384);
 		Engine.Frame();
@@ -98,6 +103,17 @@ public class PlayerTests : Play
 		Frames(20);
 		Assert.Equal(0.05f, RenderSettings.fogDensity, 4);
 		Assert.DoesNotContain(Drawn("Label"), l => l.text.StartsWith("The fog"));
+		// Where two borders overlap, the corner thickens it once and walking out restores it.
+		player.transform.position = new Vector3(840, 1, 840);
+		Input.Press("a");
+		Frames(240);
+		Assert.Equal(0.75f, RenderSettings.fogDensity, 4);
+		Input.Release("a");
+		Input.Release("s");
+		Input.Press("w");
+		Input.Press("d");
+		Frames(240);
+		Assert.Equal(0.05f, RenderSettings.fogDensity, 4);
 	}
 
 	static string Message()

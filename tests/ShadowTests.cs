@@ -111,6 +111,8 @@ public class ShadowTests : Play
 		for (int hit = 1; hit <= 3; hit++)
 		{
 			enemyscript enemy = Spawn(player, 1, 1000, 1000.5f);
+			// The last life is taken by two shadows at once.
+			if (hit == 3) Spawn(player, 1, 1000, 1000.5f);
 			Engine.Frame();
 			Assert.Equal("(1.00, 0.00, 0.00)", RenderSettings.fogColor.ToString());
 			Frames(4);

@@ -75,6 +75,7 @@ namespace UnityEngine
 
         public static float Sin(float f) { return MathF.Sin(f); }
         public static float Cos(float f) { return MathF.Cos(f); }
+        public static float Max(float a, float b) { return MathF.Max(a, b); }
 
         // A critically damped spring over one frame.
         public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime)
