@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 [System.Serializable]
 public class flashlight : MonoBehaviour {
-	public object firstAngle;
+	public float firstAngle;
 	public bool ready;
 	public GUIStyle style;
 	public Texture2D texture;
@@ -75,7 +75,7 @@ public class flashlight : MonoBehaviour {
 			// to once per shot.
 			if (Input.GetButtonUp("Fire1") || global.batterylife <= 0) if (draining){
 				draining = false;
-				light.spotAngle = (float) firstAngle;
+				light.spotAngle = firstAngle;
 				light.intensity = light.intensity*0.6666667f;
 				Vector3 beamScale = beamScript.localScale;
 				beamScale.x = global.beamWidthOff;

@@ -84,7 +84,7 @@ public class player : MonoBehaviour
         {
             if (this.noRun != true)
             {
-                ((CharacterMotor)this.gameObject.GetComponent(typeof(CharacterMotor))).movement.maxForwardSpeed = global.sprintSpeed;
+                this.gameObject.GetComponent<CharacterMotor>().movement.maxForwardSpeed = global.sprintSpeed;
                 global.energy = global.energy - global.energyDrainSpeed;
             }
         }
@@ -98,12 +98,12 @@ public class player : MonoBehaviour
                 StartCoroutine(noRunn());
             }
             
-            ((CharacterMotor)this.gameObject.GetComponent(typeof(CharacterMotor))).movement.maxForwardSpeed = global.normalSpeed;
+            this.gameObject.GetComponent<CharacterMotor>().movement.maxForwardSpeed = global.normalSpeed;
             global.energy = global.energy + global.energyRecharge;
             if (global.energy > global.energyMax)
             {
                 // Clamps at energyMax so recharge never overfills the bar.
-                global.energy = ((float)global.energyMax);
+                global.energy = global.energyMax;
             }
         }
     }
@@ -111,26 +111,26 @@ public class player : MonoBehaviour
     public virtual System.Collections.IEnumerator noRunn()
     {
         this.noRun = true;
-        yield return new WaitForSeconds((float)3);
+        yield return new WaitForSeconds(3);
         this.noRun = false;
         
     }
     
     public virtual void OnGUI()
     {
-        GUI.Label(new Rect(Screen.width - 300, (float)10, (float)100, (float)60), "Life:", this.style2);
+        GUI.Label(new Rect(Screen.width - 300, 10, 100, 60), "Life:", this.style2);
 
         for (int i = 0; i < this.life; i++)
         {
-            GUI.Box(new Rect(Screen.width - 240 + i * 40, (float)10, (float)30, (float)20), "", this.style);
+            GUI.Box(new Rect(Screen.width - 240 + i * 40, 10, 30, 20), "", this.style);
         }
-        GUI.Label(new Rect((float)20, Screen.height - 50, (float)300, (float)100), "Spirits remaining: " + this.spiritsRemaining, this.style3);
+        GUI.Label(new Rect(20, Screen.height - 50, 300, 100), "Spirits remaining: " + this.spiritsRemaining, this.style3);
         // The 0.01 keeps the division defined if energyMax is zero; full stamina draws a 200 px
         // bar.
-        GUI.Box(new Rect((float)20, (float)60, global.energy / (global.energyMax + 0.01f) * 200, (float)30), "Stamina", this.style4);
+        GUI.Box(new Rect(20, 60, global.energy / (global.energyMax + 0.01f) * 200, 30), "Stamina", this.style4);
         if (this.inBorder == true)
         {
-            GUI.Label(new Rect(Screen.width / 2 - 275, Screen.height / 2 - 50, (float)600, (float)100), "The fog is too dense here, turn back! ", this.style3);
+            GUI.Label(new Rect(Screen.width / 2 - 275, Screen.height / 2 - 50, 600, 100), "The fog is too dense here, turn back! ", this.style3);
         }
     }
     
@@ -205,20 +205,20 @@ public class player : MonoBehaviour
     {
         if (global.difficulty == 0)
         {
-            ((Kongregate)GameObject.FindWithTag("kong").GetComponent(typeof(Kongregate))).makeCall("gameCompleteEasy", 1);
+            GameObject.FindWithTag("kong").GetComponent<Kongregate>().makeCall("gameCompleteEasy", 1);
         }
         
         if (global.difficulty == 1)
         {
-            ((Kongregate)GameObject.FindWithTag("kong").GetComponent(typeof(Kongregate))).makeCall("gameCompleteEasy", 1);
-            ((Kongregate)GameObject.FindWithTag("kong").GetComponent(typeof(Kongregate))).makeCall("gameCompleteMedium", 1);
+            GameObject.FindWithTag("kong").GetComponent<Kongregate>().makeCall("gameCompleteEasy", 1);
+            GameObject.FindWithTag("kong").GetComponent<Kongregate>().makeCall("gameCompleteMedium", 1);
         }
         
         if (global.difficulty == 2)
         {
-            ((Kongregate)GameObject.FindWithTag("kong").GetComponent(typeof(Kongregate))).makeCall("gameCompleteEasy", 1);
-            ((Kongregate)GameObject.FindWithTag("kong").GetComponent(typeof(Kongregate))).makeCall("gameCompleteMedium", 1);
-            ((Kongregate)GameObject.FindWithTag("kong").GetComponent(typeof(Kongregate))).makeCall("gameCompleteHard", 1);
+            GameObject.FindWithTag("kong").GetComponent<Kongregate>().makeCall("gameCompleteEasy", 1);
+            GameObject.FindWithTag("kong").GetComponent<Kongregate>().makeCall("gameCompleteMedium", 1);
+            GameObject.FindWithTag("kong").GetComponent<Kongregate>().makeCall("gameCompleteHard", 1);
         }
     }
 

@@ -15,7 +15,7 @@ public class spiritdeathscript : MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator Start()
     {
-        ((Kongregate)GameObject.FindWithTag("kong").GetComponent(typeof(Kongregate))).makeCall("shadowsKilled", 1);
+        GameObject.FindWithTag("kong").GetComponent<Kongregate>().makeCall("shadowsKilled", 1);
         yield return new WaitForSeconds(1);
         // Destroys only this component after 1 s, not its game object.
         UnityEngine.Object.Destroy(this);
