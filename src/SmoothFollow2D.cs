@@ -23,8 +23,8 @@ public class SmoothFollow2D : MonoBehaviour
     // X and Y are damped in separate steps, each keeping its own velocity component between
     // frames; Z is never changed.
     float newPosition = Mathf.SmoothDamp(thisTransform.position.x, target.position.x, ref velocity.x, smoothTime );
-    thisTransform.position =thisTransform.position = new Vector3(newPosition, thisTransform.position.y, thisTransform.position.z); 
+    thisTransform.position = new Vector3(newPosition, thisTransform.position.y, thisTransform.position.z); 
     newPosition = Mathf.SmoothDamp(thisTransform.position.y, target.position.y, ref velocity.y, smoothTime);
-    thisTransform.position = thisTransform.position = new Vector3(thisTransform.position.x,newPosition, thisTransform.position.z);
+    thisTransform.position = new Vector3(thisTransform.position.x,newPosition, thisTransform.position.z);
     }
 }

@@ -71,11 +71,10 @@ public void checkEnemiesAlive()
  			}
  	}
    public void OnTriggerEnter(Collider other) {
- bool check = true;
 if(other.gameObject.CompareTag("enemy")){
 				other.gameObject.GetComponent<enemyscript>().StartCoroutine(other.gameObject.GetComponent<enemyscript>().Slide());
 				enemies.Add(other.transform);
-				if(other.gameObject.GetComponent<enemyscript>().type == 1 && flashScript.light.enabled == check){
+				if(other.gameObject.GetComponent<enemyscript>().type == 1 && flashScript.light.enabled){
 				bool a = false;
 				if(other.gameObject.GetComponent<enemyscript>().target == null){a = true;}
 				other.gameObject.GetComponent<enemyscript>().target = transform.parent;

@@ -25,11 +25,6 @@ public class mainmenu : MonoBehaviour
     public Transform upgrade;
     public Transform difficulty;
     
-    public mainmenu()
-    {
-        return;
-    }
-    
     public virtual void Start()
     {
         if (global.firstLoad == 0)
@@ -46,12 +41,10 @@ public class mainmenu : MonoBehaviour
         
         this.c1 = (GUIText)UnityEngine.Object.Instantiate(this.t1);
         this.c6 = (GUIText)UnityEngine.Object.Instantiate(this.t6);
-        return;
     }
     
     public virtual void Update()
     {
-        return;
     }
     
     /// <summary>
@@ -75,9 +68,8 @@ public class mainmenu : MonoBehaviour
     
     public virtual void setLoc4()
     {
-        var difficultyObject = (Transform)UnityEngine.Object.Instantiate(this.difficulty, this.transform.position, Quaternion.identity);
+        UnityEngine.Object.Instantiate(this.difficulty, this.transform.position, Quaternion.identity);
         this.c8 = (GUIText)UnityEngine.Object.Instantiate(this.t8);
-        return;
     }
     
     public virtual System.Collections.IEnumerator setLoc2()
@@ -94,7 +86,6 @@ public class mainmenu : MonoBehaviour
         // Setting location to 1 here, not in OnGUI, keeps the difficulty buttons hidden until the
         // texts exist.
         this.location = 1;
-        yield break;
     }
     
     public virtual void OnGUI()

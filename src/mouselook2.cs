@@ -13,15 +13,9 @@ public class mouselook2 : MonoBehaviour
     private int dX2;
     private int dY2;
     
-    public mouselook2()
-    {
-        return;
-    }
-    
     public virtual void Start()
     {
         this.setZones();
-        return;
     }
     
     public virtual void Update()
@@ -70,7 +64,6 @@ public class mouselook2 : MonoBehaviour
             rotation.eulerAngles = euler;
             Camera.main.transform.rotation = rotation;
         }
-        return;
     }
     
     /// <summary>
@@ -83,6 +76,5 @@ public class mouselook2 : MonoBehaviour
         this.dY = (int)(Screen.height * this.deadZoneY / 2);
         this.dX2 = Screen.width / 2 - this.dX;
         this.dY2 = Screen.height / 2 - this.dY;
-        return;
     }
 }

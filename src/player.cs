@@ -26,11 +26,6 @@ public class player : MonoBehaviour
     public int flashes;
     public int borders;
     
-    public player()
-    {
-        return;
-    }
-    
     public virtual void Start()
     {
         // Multiplies the scene's current fog density, so the difficulty fog setting scales the

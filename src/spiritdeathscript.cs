@@ -5,11 +5,6 @@ using UnityEngine;
 [System.Serializable]
 public class spiritdeathscript : MonoBehaviour
 {
-    public spiritdeathscript()
-    {
-        return;
-    }
-    
     /// <summary>
     /// Reports one shadow kill to the portal as soon as the object appears.
     /// </summary>
@@ -23,6 +18,5 @@ public class spiritdeathscript : MonoBehaviour
     
     public virtual void Update()
     {
-        return;
     }
 }

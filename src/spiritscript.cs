@@ -17,7 +17,6 @@ public class spiritscript : MonoBehaviour
         this.transform.position = new Vector3(global.startingX + UnityEngine.Random.Range(global.areaX / -2, global.areaX / 2), 1, global.startingZ + UnityEngine.Random.Range(global.areaZ / -2, global.areaZ / 2));
         this.createdWaypoint = (Transform)UnityEngine.Object.Instantiate(this.waypoint, new Vector3(global.startingX + UnityEngine.Random.Range(global.areaX / -2, global.areaX / 2), 1, global.startingZ + UnityEngine.Random.Range(global.areaZ / -2, global.areaZ / 2)), Quaternion.identity);
         this.transform.LookAt(this.createdWaypoint);
-        return;
     }
     
     public virtual void Update()
@@ -27,7 +26,6 @@ public class spiritscript : MonoBehaviour
         this.line.SetPosition(0, this.transform.position);
         // Draws a 10-unit vertical beam above the spirit so it can be spotted through fog.
         this.line.SetPosition(1, new Vector3(this.transform.position.x, this.transform.position.y + 10, this.transform.position.z));
-        return;
     }
     
     public virtual void OnTriggerEnter(Collider other)

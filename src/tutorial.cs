@@ -12,7 +12,6 @@ public class tutorial : MonoBehaviour
     {
         // -2 is the blank state shown between messages and when the tutorial is skipped.
         this.counter = -2;
-        return;
     }
     
     public virtual void Start()
@@ -22,7 +21,6 @@ public class tutorial : MonoBehaviour
     
     public virtual void Update()
     {
-        return;
     }
     
     /// <summary>
@@ -30,8 +28,7 @@ public class tutorial : MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator doIt()
     {
-        bool a = true;
-        if (global.tutorial == a)
+        if (global.tutorial)
         {
             global.tutorial = false;
             this.counter = -1;
