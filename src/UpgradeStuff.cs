@@ -28,7 +28,7 @@ public void getChoices()
 {
 	for(int j = 0; j<2; j++)
 	{
-	string x = null;
+	string description = null;
 	int i = Random.Range(0,10);
 		if(j==1)
 		{
@@ -40,53 +40,53 @@ public void getChoices()
 		
 		if(i == 0)
 		{
-			x = "Increased sprint speed";
+			description = "Increased sprint speed";
 		}
 		if(i == 1)
 		{
-			x = "Increased stamina regen";
+			description = "Increased stamina regen";
 		}
 		if(i == 2)
 		{
-			x = "Increased flashlight damage";
+			description = "Increased flashlight damage";
 		}
 		if(i == 3)
 		{
-			x = "Decreased recharging battery attraction radius";
+			description = "Decreased recharging battery attraction radius";
 		}
 		if(i == 4)
 		{
-			x = "Decreased attraction radius";
+			description = "Decreased attraction radius";
 		}
 		if(i == 5)
 		{
-			x = "Increased battery charge rate";
+			description = "Increased battery charge rate";
 		}
 		if(i == 6)
 		{
-			x = "Increased maximum battery charge";
+			description = "Increased maximum battery charge";
 		}
 		if(i == 7)
 		{
-			x = "Decreased fog";
+			description = "Decreased fog";
 		}
 		if(i == 8)
 		{
-			x = "Increased flashlight spread";
+			description = "Increased flashlight spread";
 		}
 		if(i == 9)
 		{
-			x = "Additional life";
+			description = "Additional life";
 		}
 		if(j == 0)
 		{
 		choice1 = i;
-		choice1d = x;
+		choice1d = description;
 		}
 		if(j == 1)
 		{
 		choice2 = i;
-		choice2d = x;
+		choice2d = description;
 		}
 	}
 }

@@ -22,9 +22,9 @@ foreach (Transform child in transform.parent)
  public void Update () {
 // Centres the beam half its length ahead along the parent's yaw. With yaw 90 and length 10, the
 // offset is x+5, z+0.
-float r = (Mathf.Sin( transform.parent.rotation.eulerAngles.y * Mathf.Deg2Rad)) * (transform.localScale.z/2);
-float s = (Mathf.Cos( transform.parent.rotation.eulerAngles.y *Mathf.Deg2Rad)) * (transform.localScale.z/2);
- transform.position = new Vector3(transform.parent.position.x + r, transform.parent.position.y, transform.parent.position.z + s);
+float offsetX = (Mathf.Sin( transform.parent.rotation.eulerAngles.y * Mathf.Deg2Rad)) * (transform.localScale.z/2);
+float offsetZ = (Mathf.Cos( transform.parent.rotation.eulerAngles.y *Mathf.Deg2Rad)) * (transform.localScale.z/2);
+ transform.position = new Vector3(transform.parent.position.x + offsetX, transform.parent.position.y, transform.parent.position.z + offsetZ);
 
 			Quaternion q = transform.rotation;
 			Vector3 angles = q.eulerAngles;
@@ -75,12 +75,12 @@ if(other.gameObject.CompareTag("enemy")){
 				other.gameObject.GetComponent<enemyscript>().StartCoroutine(other.gameObject.GetComponent<enemyscript>().Slide());
 				enemies.Add(other.transform);
 				if(other.gameObject.GetComponent<enemyscript>().type == 1 && flashScript.light.enabled){
-				bool a = false;
-				if(other.gameObject.GetComponent<enemyscript>().target == null){a = true;}
+				bool noTarget = false;
+				if(other.gameObject.GetComponent<enemyscript>().target == null){noTarget = true;}
 				other.gameObject.GetComponent<enemyscript>().target = transform.parent;
 				// OnFlash and the growl only start when the enemy had no target, so an enemy
 				// already chasing is not restarted.
-				if(a)
+				if(noTarget)
 				{other.gameObject.GetComponent<enemyscript>().StartCoroutine(other.gameObject.GetComponent<enemyscript>().OnFlash());
 			      other.gameObject.GetComponent<enemyscript>().playGrowl(0);}}
 			}

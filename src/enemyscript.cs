@@ -34,13 +34,13 @@ public class enemyscript : MonoBehaviour {
 			renderer.material.color = new Color(0,Random.Range(0,0.3f),0,Random.Range(0.8f,1));
 			speed = Random.Range(0.1f,0.3f);
 			hp = global.greenHP*175;
-			StartCoroutine(Move2());
+			StartCoroutine(Lunge());
 		}
 		if (type == 2) {
 			renderer.material.color = new Color(0,0,0,1);
 			speed = Random.Range(0.1f,0.3f);
 			hp = global.blackHP*400;
-			StartCoroutine(Move2());
+			StartCoroutine(Lunge());
 		}
 	}
 	
@@ -61,7 +61,7 @@ public class enemyscript : MonoBehaviour {
 		if (!target) transform.position = transform.position + 0.1f*transform.forward;
 		// Death needs hp below zero, so an enemy left at exactly 0 survives.
 		if (hp < 0) die ();
-		// Only type 0 chases every frame. Types 1 and 2 move in the bursts of Move2, and any slide
+		// Only type 0 chases every frame. Types 1 and 2 move in the bursts of Lunge, and any slide
 		// pauses the chase.
 		if (type == 0 && !sliding) Move ();
 	}
@@ -153,7 +153,7 @@ public class enemyscript : MonoBehaviour {
 	
 	
 	
-	public virtual IEnumerator Move2 () {
+	public virtual IEnumerator Lunge () {
 		while (gameObject) {
 			// The integer Random.Range gives 2, 3 or 4, times greenAttackRate, in seconds between
 			// lunges.

@@ -56,7 +56,7 @@ public class enemyspawner : MonoBehaviour {
 	
 	}
 	
-	public virtual void spawnEnemy (int typer) {
+	public virtual void spawnEnemy (int type) {
 		Vector3 pos = transform.position;
 		// Each axis takes its own 20 to 29 radius, so the spawn ring is not a true circle.
 		var dir = Random.Range(0,360);
@@ -64,6 +64,6 @@ public class enemyspawner : MonoBehaviour {
 		var tz = Mathf.Sin(dir*Mathf.Deg2Rad)*Random.Range(20,30);
 		Transform newEnemy = (Transform) Instantiate(enemyToSpawn,new Vector3(pos.x+tx,pos.y,pos.z+tz),Quaternion.identity);
 		// Set before the enemy's delayed Start reads it.
-		newEnemy.gameObject.GetComponent<enemyscript>().type = typer;
+		newEnemy.gameObject.GetComponent<enemyscript>().type = type;
 	}
 }

@@ -85,12 +85,12 @@ public class player : MonoBehaviour
         }
         else
         {
-            // Reaching zero stamina blocks sprint for 3 s through noRunn; the noRun check keeps
+            // Reaching zero stamina blocks sprint for 3 s through blockRun; the noRun check keeps
             // the lockout from being restarted each frame.
             if (this.noRun != true)
             if (!(global.energy > 0))
             {
-                StartCoroutine(noRunn());
+                StartCoroutine(blockRun());
             }
             
             this.gameObject.GetComponent<CharacterMotor>().movement.maxForwardSpeed = global.normalSpeed;
@@ -103,7 +103,7 @@ public class player : MonoBehaviour
         }
     }
     
-    public virtual System.Collections.IEnumerator noRunn()
+    public virtual System.Collections.IEnumerator blockRun()
     {
         this.noRun = true;
         yield return new WaitForSeconds(3);

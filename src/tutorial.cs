@@ -16,7 +16,7 @@ public class tutorial : MonoBehaviour
     
     public virtual void Start()
     {
-        StartCoroutine(doIt());
+        StartCoroutine(playTutorial());
     }
     
     public virtual void Update()
@@ -26,7 +26,7 @@ public class tutorial : MonoBehaviour
     /// <summary>
     /// Plays only once: the global flag is cleared at the start, so later loads skip it.
     /// </summary>
-    public virtual System.Collections.IEnumerator doIt()
+    public virtual System.Collections.IEnumerator playTutorial()
     {
         if (global.tutorial)
         {
