@@ -17,7 +17,7 @@ public void Start () {
 	GUI.Label(new Rect(Screen.width/2 - 130, Screen.height/2 - 110, 300, 100), "Night " +  global.currentNight + " out of " + global.numNights, style);
 	if(GUI.Button(new Rect(Screen.width/2 - 50, Screen.height/2 - 25, 100, 50), "Start"))
 	 	{
-	 	Instantiate(player,new Vector3(1000,1,1000),Quaternion.identity);
+	 	Instantiate(player,new Vector3(global.startingX,1,global.startingZ),Quaternion.identity);
 	 	made = true;
 	 	}
 	 	}
